@@ -385,11 +385,11 @@ public class GG_rotation : MonoBehaviour {
 			//--------using velocity as torque------------
 			if(state_mouse==1){
 				rigidbody.AddTorque (0, 0, Time.time*PowerTorque, ForceMode.Acceleration);
-				GameObject.Find("Tube_001_").GetComponent<ventil_rotation>().speed= Mathf.Abs(GameObject.Find("Tube_001_").GetComponent<ventil_rotation>().speed);
+				GameObject.Find("Tube_001_").GetComponent<Bur_rotation_Z>().speed= Mathf.Abs(GameObject.Find("Tube_001_").GetComponent<Bur_rotation_Z>().speed);
 			}
 			if(state_mouse==2){
 				rigidbody.AddTorque (0, 0, -Time.time*PowerTorque, ForceMode.Acceleration);
-				GameObject.Find("Tube_001_").GetComponent<ventil_rotation>().speed = Mathf.Abs(GameObject.Find("Tube_001_").GetComponent<ventil_rotation>().speed) * (-1);
+				GameObject.Find("Tube_001_").GetComponent<Bur_rotation_Z>().speed = Mathf.Abs(GameObject.Find("Tube_001_").GetComponent<Bur_rotation_Z>().speed) * (-1);
 			}
 
 
