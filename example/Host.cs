@@ -1,0 +1,207 @@
+// The host's part of the game (what Unity does): loads the scenes, runs the frames, turns commands into input
+// and contacts, and prints what the screen shows. Program.cs feeds it standard input; the tests drive it too.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public class Host
+{
+	class Contact
+	{
+		public GameObject obj, mover;
+		public bool entered;
+	}
+
+	readonly TextWriter output;
+	readonly List<Contact> contacts = new List<Contact>();
+	string shownScene, shownScreen = "";
+
+	public Host(TextWriter output)
+	{
+		this.output = output;
+		Engine.Reset();
+		Scenes.Register();
+		Engine.physics = SendContacts;
+		Engine.onError = e => output.WriteLine("error: " + e.GetType().Name + ": " + e.Message + " " + e.StackTrace.Split('\n')[0].Trim());
+	}
+
+	public bool Quit { get { return Application.quitRequested; } }
+
+	public void Start(string scene)
+	{
+		Engine.Load(scene);
+		Frames(1);
+		Report();
+	}
+
+	// one command; false when the game has quit
+	public bool Execute(string line)
+	{
+		string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0 || words[0].StartsWith("#")) return !Quit;
+		string arg = words.Length > 1 ? words[1] : "";
+		switch (words[0])
+		{
+			case "wait": Frames(Seconds(arg)); break;
+			case "key": Press(arg, true); Frames(1); Press(arg, false); Frames(1); break;
+			case "hold": Press(arg, true); Frames(1); break;
+			case "release": Press(arg, false); Frames(1); break;
+			case "mouse": Mouse(words); Frames(1); break;
+			case "click": Mouse(words); Input.SetMouseButton(0, true); Frames(1); Input.SetMouseButton(0, false); Frames(1); break;
+			case "type": Input.Type(line.Trim().Substring(4).TrimStart()); Frames(1); break;
+			case "touch": Touch(arg, words.Length > 2 ? words[2] : "WhiluZ"); Frames(1); break;
+			case "leave": Leave(arg, words.Length > 2 ? words[2] : "WhiluZ"); Frames(1); break;
+			case "show": Show(arg); break;
+			default: output.WriteLine("unknown command: " + words[0] + " (wait, key, hold, release, mouse, click, type, touch, leave, show)"); break;
+		}
+		Report();
+		return !Quit;
+	}
+
+	int Seconds(string text)
+	{
+		float s;
+		if (float.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out s) && s >= 0) return (int)Math.Round(s / Engine.FixedStep);
+		output.WriteLine("wait takes seconds, as in: wait 1.5");
+		return 0;
+	}
+
+	public void Frames(int count)
+	{
+		for (int i = 0; i < count && !Quit; i++) Engine.Step();
+	}
+
+	void Press(string name, bool down)
+	{
+		KeyCode key;
+		if (name.StartsWith("mouse") && name.Length == 6 && char.IsDigit(name[5])) Input.SetMouseButton(name[5] - '0', down);
+		else if (Enum.TryParse(name, true, out key)) Input.SetKey(key, down);
+		else output.WriteLine("unknown key: " + name);
+	}
+
+	// GUI pixels, from the top-left
+	void Mouse(string[] words)
+	{
+		float x, y;
+		if (words.Length < 3 || !float.TryParse(words[1], out x) || !float.TryParse(words[2], out y))
+		{
+			output.WriteLine("mouse and click take X Y in pixels from the top-left");
+			return;
+		}
+		Input.mousePosition = new Vector3(x, Screen.height - y, 0);
+	}
+
+	GameObject Find(string name)
+	{
+		GameObject o = GameObject.Find(name);
+		if (!o) output.WriteLine("no object named " + name);
+		return o;
+	}
+
+	// the mover comes into contact with the object: inside a trigger, or resting on top of a solid
+	public void Touch(string name, string moverName)
+	{
+		GameObject obj = Find(name), mover = Find(moverName);
+		if (!obj || !mover) return;
+		float rise = Trigger(obj, mover) ? 0.5f : (Mathf.Abs(obj.transform.localScale.y) + Mathf.Abs(mover.transform.localScale.y)) / 2;
+		mover.transform.position = obj.transform.position + Vector3.up * rise;
+		contacts.Add(new Contact { obj = obj, mover = mover });
+	}
+
+	public void Leave(string name, string moverName)
+	{
+		foreach (Contact c in contacts.Where(c => c.obj.name == name && c.mover.name == moverName).ToList()) End(c);
+	}
+
+	static bool Trigger(GameObject a, GameObject b) { return a.collider.isTrigger || b.collider.isTrigger; }
+
+	// a contact lasts while the two overlap and both still have their colliders
+	void SendContacts()
+	{
+		foreach (Contact c in contacts.ToList())
+		{
+			if (!c.obj || !c.mover || !c.obj.collider || !c.mover.collider) { contacts.Remove(c); continue; }
+			Vector3 d = c.mover.transform.position - c.obj.transform.position, a = c.obj.transform.localScale, b = c.mover.transform.localScale;
+			if (Mathf.Abs(d.x) > (Mathf.Abs(a.x) + Mathf.Abs(b.x)) / 2 + 1 || Mathf.Abs(d.y) > (Mathf.Abs(a.y) + Mathf.Abs(b.y)) / 2 + 1) { End(c); continue; }
+			if (c.mover.rigidbody && !c.mover.rigidbody.detectCollisions) continue;
+			Send(c, c.entered ? "Stay" : "Enter");
+			c.entered = true;
+		}
+	}
+
+	void End(Contact c)
+	{
+		contacts.Remove(c);
+		if (c.entered && c.obj && c.mover && c.obj.collider && c.mover.collider) Send(c, "Exit");
+	}
+
+	void Send(Contact c, string phase)
+	{
+		if (Trigger(c.obj, c.mover))
+		{
+			c.obj.SendMessage("OnTrigger" + phase, c.mover.collider);
+			if (c.obj && c.mover) c.mover.SendMessage("OnTrigger" + phase, c.obj.collider);
+			return;
+		}
+		Vector3 normal = Normal(c.mover.transform.position - c.obj.transform.position);
+		Vector3 size = c.obj.transform.localScale;
+		Vector3 point = c.obj.transform.position + new Vector3(normal.x * size.x, normal.y * size.y, normal.z * size.z) * 0.5f;
+		c.obj.SendMessage("OnCollision" + phase, Hit(c.mover, point, -normal));
+		if (c.obj && c.mover) c.mover.SendMessage("OnCollision" + phase, Hit(c.obj, point, normal));
+	}
+
+	static Collision Hit(GameObject other, Vector3 point, Vector3 normal)
+	{
+		return new Collision { collider = other.collider, contacts = new[] { new ContactPoint { point = point, normal = normal } } };
+	}
+
+	// the face of the box that the direction leaves by
+	static Vector3 Normal(Vector3 d)
+	{
+		if (Mathf.Abs(d.x) > Mathf.Abs(d.y) && Mathf.Abs(d.x) > Mathf.Abs(d.z)) return new Vector3(Math.Sign(d.x), 0, 0);
+		if (Mathf.Abs(d.z) > Mathf.Abs(d.y)) return new Vector3(0, 0, Math.Sign(d.z));
+		return new Vector3(0, d.y < 0 ? -1 : 1, 0);
+	}
+
+	void Show(string name)
+	{
+		GameObject o = Find(name);
+		if (!o) return;
+		output.WriteLine(o.name + " at " + o.transform.position + (o.rigidbody ? " velocity " + o.rigidbody.velocity + " spin " + o.rigidbody.angularVelocity : "")
+			+ (o.renderer ? " renderer " + (o.renderer.enabled ? "on " : "off ") + o.renderer.material.color : "")
+			+ (o.transform.parent != null ? " in " + o.transform.parent.name : ""));
+		foreach (MonoBehaviour b in o.GetComponents<MonoBehaviour>())
+		{
+			var fields = b.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => !f.FieldType.IsArray && f.DeclaringType != typeof(Behaviour))
+				.Select(f => f.Name + "=" + Text(f.GetValue(b)));
+			output.WriteLine("  " + b.GetType().Name + (b.enabled ? "" : " (off)") + ": " + string.Join(" ", fields));
+		}
+	}
+
+	static string Text(object value)
+	{
+		if (value is UnityEngine.Object) return (UnityEngine.Object)value ? ((UnityEngine.Object)value).name : "none";
+		if (value is float) return ((float)value).ToString("0.##", System.Globalization.CultureInfo.InvariantCulture);
+		return value == null ? "none" : value.ToString();
+	}
+
+	// what changed: the scene loaded, and the controls on the screen
+	void Report()
+	{
+		if (Application.loadedLevelName != shownScene)
+		{
+			shownScene = Application.loadedLevelName;
+			output.WriteLine("scene: " + shownScene);
+		}
+		string screen = string.Join(Environment.NewLine, GUI.screen.Select(c => "  " + c));
+		if (screen != shownScreen)
+		{
+			shownScreen = screen;
+			output.WriteLine(screen.Length == 0 ? "screen: (no controls)" : "screen:" + Environment.NewLine + screen);
+		}
+		if (Quit) output.WriteLine("the game quit");
+	}
+}
