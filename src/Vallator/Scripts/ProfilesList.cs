@@ -57,13 +57,9 @@ public class ProfilesList : MonoBehaviour {
 			FileStream fs = new FileStream("records.txt",FileMode.Create, FileAccess.Write);
 			StreamWriter sw = new StreamWriter(fs);
 			
-			for(int i=0;i<NumberOfLevels/2;i++)
+			for(int i=0;i<NumberOfLevels;i++)
 			{
-				textt="PlayerOne";
-				sw.WriteLine(textt);
-				textt="999";
-				sw.WriteLine(textt);
-				textt="PlayerTwo";
+				textt=(i%2==0)?"PlayerOne":"PlayerTwo";
 				sw.WriteLine(textt);
 				textt="999";
 				sw.WriteLine(textt);

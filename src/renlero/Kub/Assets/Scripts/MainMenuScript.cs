@@ -433,8 +433,7 @@ public class MainMenuScript : MonoBehaviour {
 			DirectoryInfo t = new DirectoryInfo("Profiles");
 			foreach (FileInfo p in t.GetFiles())
 			{
-				char[] g1 = new char[] {'.','p','r','f'};
-				string temp1 = p.Name.TrimEnd(g1);
+				string temp1 = Path.GetFileNameWithoutExtension(p.Name);
 				ProfileList.Add(temp1);
 			}
 		}
