@@ -219,7 +219,7 @@ public static class Scenes
 		GameObject tube = Obj("Tube_001_", 0, 10, 5);
 		tube.AddComponent<MeshRenderer>();
 		tube.AddComponent<Bur_rotation_Z>();
-		Box("DeadLine", 0, -40, 0, 1000, 1, null, true);
+		Box("DeadLine", 0, -10, 0, 1000, 1, null, true);
 
 		// one of each level object
 		GameObject objects = Obj("_Objects", 0, 0, 0);
