@@ -203,7 +203,7 @@ public class Teleport_script : MonoBehaviour
                 }
                 if (GO.GetComponent<GG_rotation>().Teleported == true)
                 {
-                    GO.GetComponent<GG_rotation>().GOpoint = new Vector3(this.transform.position.x, this.transform.position.y - 1.8f, this.transform.position.z);
+                    GO.GetComponent<GG_rotation>().GOpoint = new Vector3(TargetPort.transform.position.x, TargetPort.transform.position.y - 1.8f, TargetPort.transform.position.z);
                 }
                 GameObject.Find("Magnyts").transform.FindChild("Plane1").GetComponent<TrailRenderer>().enabled = true;
                 GameObject.Find("Magnyts").transform.FindChild("Plane5").GetComponent<TrailRenderer>().enabled = true;
