@@ -111,9 +111,15 @@ public class Host
 		contacts.Add(new Contact { obj = obj, mover = mover });
 	}
 
+	// the mover moves off, clear of the object
 	public void Leave(string name, string moverName)
 	{
-		foreach (Contact c in contacts.Where(c => c.obj.name == name && c.mover.name == moverName).ToList()) End(c);
+		foreach (Contact c in contacts.Where(c => c.obj.name == name && c.mover.name == moverName).ToList())
+		{
+			End(c);
+			float clear = (Mathf.Abs(c.obj.transform.localScale.y) + Mathf.Abs(c.mover.transform.localScale.y)) / 2 + 1.5f;
+			c.mover.transform.position = c.obj.transform.position + Vector3.up * clear;
+		}
 	}
 
 	static bool Trigger(GameObject a, GameObject b) { return a.collider.isTrigger || b.collider.isTrigger; }
