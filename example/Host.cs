@@ -46,11 +46,11 @@ public class Host
 		switch (words[0])
 		{
 			case "wait": Frames(Seconds(arg)); break;
-			case "key": Press(arg, true); Frames(1); Press(arg, false); Frames(1); break;
+			case "key": if (Press(arg, true)) { Frames(1); Press(arg, false); Frames(1); } break;
 			case "hold": Press(arg, true); Frames(1); break;
 			case "release": Press(arg, false); Frames(1); break;
-			case "mouse": Mouse(words); Frames(1); break;
-			case "click": Mouse(words); Input.SetMouseButton(0, true); Frames(1); Input.SetMouseButton(0, false); Frames(1); break;
+			case "mouse": if (Mouse(words)) Frames(1); break;
+			case "click": if (Mouse(words)) { Input.SetMouseButton(0, true); Frames(1); Input.SetMouseButton(0, false); Frames(1); } break;
 			case "type": Input.Type(line.Trim().Substring(4).TrimStart()); Frames(1); break;
 			case "touch": Touch(arg, words.Length > 2 ? words[2] : "WhiluZ"); Frames(1); break;
 			case "leave": Leave(arg, words.Length > 2 ? words[2] : "WhiluZ"); Frames(1); break;
@@ -74,24 +74,30 @@ public class Host
 		for (int i = 0; i < count && !Quit; i++) Engine.Step();
 	}
 
-	void Press(string name, bool down)
+	bool Press(string name, bool down)
 	{
 		KeyCode key;
-		if (name.StartsWith("mouse") && name.Length == 6 && char.IsDigit(name[5])) Input.SetMouseButton(name[5] - '0', down);
-		else if (Enum.TryParse(name, true, out key)) Input.SetKey(key, down);
-		else output.WriteLine("unknown key: " + name);
+		if (name.StartsWith("mouse") && name.Length == 6 && name[5] >= '0' && name[5] <= '2') Input.SetMouseButton(name[5] - '0', down);
+		else if (Enum.TryParse(name, true, out key) && !char.IsDigit(name[0])) Input.SetKey(key, down);
+		else
+		{
+			output.WriteLine("unknown key: " + name);
+			return false;
+		}
+		return true;
 	}
 
 	// GUI pixels, from the top-left
-	void Mouse(string[] words)
+	bool Mouse(string[] words)
 	{
 		float x, y;
 		if (words.Length < 3 || !float.TryParse(words[1], out x) || !float.TryParse(words[2], out y))
 		{
 			output.WriteLine("mouse and click take X Y in pixels from the top-left");
-			return;
+			return false;
 		}
 		Input.mousePosition = new Vector3(x, Screen.height - y, 0);
+		return true;
 	}
 
 	GameObject Find(string name)
