@@ -203,6 +203,14 @@ public class LevelTests : Play
 		Assert.Equal("wingame", Game.GameState);
 		Do(Next2, "wait 7");
 		Assert.Equal("level3", Scene);
+
+		// the rewritten records still hold level 25
+		Start("mainmenu");
+		Do("click 280 269");
+		Press("Ann");
+		Press("RUN !!!");
+		Do("click 872 563", "click 760 540");
+		Assert.True(Shows("LEVEL 25") && Shows("PlayerOne") && Shows("999"));
 	}
 
 	[Fact]
