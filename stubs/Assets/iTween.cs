@@ -19,7 +19,11 @@ public class iTween : MonoBehaviour
 
 	static void Launch(GameObject target, Color color, bool alphaOnly, float time)
 	{
-		foreach (iTween running in target.GetComponents<iTween>()) running.enabled = false;
+		foreach (iTween running in target.GetComponents<iTween>())
+		{
+			running.enabled = false;
+			Destroy(running);
+		}
 		if (time <= 0)
 		{
 			target.renderer.material.color = color;

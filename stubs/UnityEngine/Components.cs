@@ -44,7 +44,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool isTrigger;
-		public bool enabled = true;
 		public PhysicMaterial material = new PhysicMaterial();
 
 		// the box at the collider's position with its localScale
@@ -214,10 +213,9 @@ namespace UnityEngine
 	{
 		public float volume = 1f;
 		public bool isPlaying;
-		public AudioClip lastOneShot;
 
 		public void Play() { isPlaying = true; }
-		public void PlayOneShot(AudioClip clip) { lastOneShot = clip; }
+		public void PlayOneShot(AudioClip clip) { }
 	}
 
 	public class GUITexture : Behaviour
