@@ -93,7 +93,6 @@ public class ObjectTests : Play
 		Assert.Equal(8f, Obj("LavaDrop(Clone)").transform.position.y, 0);
 		Do("wait 1");
 		Assert.Equal(5f, Obj("LavaDrop(Clone)").transform.position.y, 0);
-		Vector3 at = Obj("LavaDrop(Clone)").transform.position;
 		Do("touch Block2 LavaDrop(Clone)", "wait 0.1");
 		Assert.Null(Obj("LavaDrop(Clone)"));
 		Assert.NotNull(Obj("LavaSplash(Clone)"));
