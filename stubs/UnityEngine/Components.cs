@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
 	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-	public enum RigidbodyConstraints { None = 0, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
+	public enum RigidbodyConstraints { FreezeRotation }
 	public enum LightShadows { None, Hard, Soft }
 
 	public class Rigidbody : Component
@@ -15,10 +15,9 @@ namespace UnityEngine
 		public bool useGravity = true;
 		public bool isKinematic;
 		public bool detectCollisions = true;
-		public float maxAngularVelocity = 7f;
+		public float maxAngularVelocity;
 		public RigidbodyConstraints constraints;
 
-		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 		public void AddForce(float x, float y, float z, ForceMode mode) { AddForce(new Vector3(x, y, z), mode); }
 		public void AddForce(Vector3 force, ForceMode mode) { velocity += Change(force, mode); }
 
@@ -38,7 +37,7 @@ namespace UnityEngine
 
 	public class PhysicMaterial : Object
 	{
-		public float dynamicFriction = 0.6f, staticFriction = 0.6f;
+		public float dynamicFriction, staticFriction;
 	}
 
 	public class Collider : Component
@@ -63,8 +62,6 @@ namespace UnityEngine
 				far = Mathf.Min(far, Mathf.Max(t1, t2));
 				if (near > far) return false;
 			}
-			hitInfo.distance = near;
-			hitInfo.point = ray.origin + ray.direction * near;
 			return true;
 		}
 
@@ -96,7 +93,6 @@ namespace UnityEngine
 		public ContactPoint[] contacts;
 		public Transform transform { get { return collider.transform; } }
 		public Rigidbody rigidbody { get { return collider.rigidbody; } }
-		public GameObject gameObject { get { return collider.gameObject; } }
 	}
 
 	public class Texture : Object { }
@@ -221,7 +217,7 @@ namespace UnityEngine
 	public class GUITexture : Behaviour
 	{
 		public Texture texture;
-		public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
+		public Color color;
 	}
 
 	public class GUIText : Behaviour

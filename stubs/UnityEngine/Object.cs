@@ -16,18 +16,13 @@ namespace UnityEngine
 		// a destroyed or missing object is false, as in Unity
 		public static implicit operator bool(Object o) { return o != null && !o.destroyed; }
 
-		public static Object Instantiate(Object original) { return Instantiate(original, null, null); }
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Instantiate(original, (Vector3?)position, rotation); }
-
-		static Object Instantiate(Object original, Vector3? position, Quaternion? rotation)
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			GameObject clone = source.Clone(null);
 			clone.name = source.name + "(Clone)";
-			if (position.HasValue) clone.transform.position = position.Value;
-			if (rotation.HasValue) clone.transform.rotation = rotation.Value;
+			clone.transform.position = position;
+			clone.transform.rotation = rotation;
 			clone.AwakeAll();
 			return original is Component ? clone.GetComponent(original.GetType().Name) : clone;
 		}
@@ -48,8 +43,6 @@ namespace UnityEngine
 
 		public string tag = "Untagged";
 		public Transform transform { get; private set; }
-
-		public GameObject() : this("New Game Object") { }
 
 		public GameObject(string name)
 		{
@@ -140,8 +133,8 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 
-		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public override string name { get { return gameObject.name; } }
+		public string tag { get { return gameObject.tag; } }
 		public Transform transform { get { return gameObject.transform; } }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public Collider collider { get { return gameObject.collider; } }
@@ -152,7 +145,6 @@ namespace UnityEngine
 		public Animation animation { get { return gameObject.animation; } }
 
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 
 		internal virtual Component Copy() { return (Component)MemberwiseClone(); }
 	}

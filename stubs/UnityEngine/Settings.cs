@@ -5,7 +5,7 @@ namespace UnityEngine
 
 	public struct Resolution
 	{
-		public int width, height, refreshRate;
+		public int width, height;
 	}
 
 	public static class Screen
@@ -19,15 +19,15 @@ namespace UnityEngine
 			get
 			{
 				return new[] {
-					new Resolution { width = 640, height = 480, refreshRate = 60 },
-					new Resolution { width = 800, height = 600, refreshRate = 60 },
-					new Resolution { width = 1024, height = 768, refreshRate = 60 },
-					new Resolution { width = 1280, height = 720, refreshRate = 60 },
-					new Resolution { width = 1280, height = 1024, refreshRate = 60 } };
+					new Resolution { width = 640, height = 480 },
+					new Resolution { width = 800, height = 600 },
+					new Resolution { width = 1024, height = 768 },
+					new Resolution { width = 1280, height = 720 },
+					new Resolution { width = 1280, height = 1024 } };
 			}
 		}
 
-		public static Resolution currentResolution { get { return new Resolution { width = width, height = height, refreshRate = 60 }; } }
+		public static Resolution currentResolution { get { return new Resolution { width = width, height = height }; } }
 
 		public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate)
 		{
