@@ -57,9 +57,13 @@ public class ProfilesList : MonoBehaviour {
 			FileStream fs = new FileStream("records.txt",FileMode.Create, FileAccess.Write);
 			StreamWriter sw = new StreamWriter(fs);
 			
-			for(int i=0;i<NumberOfLevels;i++)
+			for(int i=0;i<=NumberOfLevels/2;i++)
 			{
-				textt=(i%2==0)?"PlayerOne":"PlayerTwo";
+				textt="PlayerOne";
+				sw.WriteLine(textt);
+				textt="999";
+				sw.WriteLine(textt);
+				textt="PlayerTwo";
 				sw.WriteLine(textt);
 				textt="999";
 				sw.WriteLine(textt);
