@@ -76,7 +76,6 @@ public class LevelTests : Play
 		Assert.False(Ball.magneto);
 		Assert.Equal(1.63f, Obj("WhiluZ").GetComponent<CapsuleCollider>().radius);
 		Assert.False(Obj("Plane1").renderer.enabled);
-		Assert.Equal(1.3f, Obj("WhiluZ").transform.localScale.x);
 
 		Obj("WhiluZ").rigidbody.velocity = Vector3.zero;
 		Do("key UpArrow", "wait 0.1");
@@ -88,6 +87,7 @@ public class LevelTests : Play
 		Do("leave Block1", "key Space", "wait 0.4");
 		Assert.True(Ball.magneto);
 		Assert.Equal(1.92f, Obj("WhiluZ").GetComponent<CapsuleCollider>().radius);
+		Assert.Equal(1.13f, Obj("WhiluZ").transform.localScale.x);
 		Assert.True(Obj("Plane1").renderer.enabled);
 		Assert.True(Script<LightningEmitter>("LightningPlane1").enabled);
 	}

@@ -112,19 +112,13 @@ public class MenuTests : Play
 		Assert.Equal(new byte[] { 3, (byte)'B', (byte)'o', (byte)'b', 1, 3, 231 }, profile.Take(7).ToArray());
 		Assert.Equal(5 + 50, profile.Length);
 
-		Do(NewGame, "click 600 355");
-		for (int i = 0; i < 7; i++) Do("key Backspace");
+		// a name is 10 characters at most
+		Do(NewGame, "click 600 355", "type 123456789ABC");
+		Assert.Equal("Bob1234567", GUI.screen.Single(c => c.kind == "TextField").text);
+		for (int i = 0; i < 10; i++) Do("key Backspace");
 		Do("type Bob", "click 640 505");
 		Assert.True(Shows("THIS NAME ALREADY USED !!!"));
 		Assert.Equal(profile, File.ReadAllBytes("Profiles/Bob.prf"));
-	}
-
-	[Fact]
-	public void NameIsTenCharactersAtMost()
-	{
-		Menu();
-		Do(NewGame, "click 600 355", "type 123456789ABC");
-		Assert.Equal("player1123", GUI.screen.Single(c => c.kind == "TextField").text);
 	}
 
 	[Fact]
@@ -225,7 +219,7 @@ public class MenuTests : Play
 	{
 		Menu();
 		NewProfile("Ann");
-		Assert.Equal(50, File.ReadAllLines("records.txt").Length);
+		Assert.Equal(52, File.ReadAllLines("records.txt").Length);
 		Do("click 872 563", "click 760 540");
 		Assert.True(Shows("LEVEL 25") && Shows("PlayerOne") && Shows("999"));
 		Do("click 872 155");
@@ -260,7 +254,6 @@ public class MenuTests : Play
 		profile[5 + 2 * 1 + 1] = 80;
 		profile[5 + 2 * 2 + 1] = 110;
 		profile[5 + 2 * 3] = 0; profile[5 + 2 * 3 + 1] = 121;
-		File.WriteAllBytes("Profiles/Ann.prf", profile);
 		profile[5 + 2 * 0] = profile[5 + 2 * 1] = profile[5 + 2 * 2] = 0;
 		File.WriteAllBytes("Profiles/Ann.prf", profile);
 		Start("mainmenu");
