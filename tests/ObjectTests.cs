@@ -49,7 +49,7 @@ public class ObjectTests : Play
 	}
 
 	[Fact]
-	public void TeleportCarriesTheBallToItsTargetPortAndCanBeUsedAgain()
+	public void TeleportCarriesTheBallToItsTargetPortAndBack()
 	{
 		Start("level0");
 		Do("wait 3.1", "touch TeleportA", "wait 0.1");
@@ -62,8 +62,12 @@ public class ObjectTests : Play
 		Do("wait 0.1");
 		Assert.False(Ball.Teleported);
 
-		Do("touch TeleportB", "leave TeleportB", "touch TeleportA", "wait 0.1");
+		// back the other way, once the ball has left the port it came out of
+		Do("touch TeleportB", "leave TeleportB", "touch TeleportB", "wait 0.1");
 		Assert.True(Ball.Teleported);
+		Do("wait 6");
+		Assert.Equal(30f, Obj("WhiluZ").transform.position.x, 0);
+		Assert.Equal(new Vector3(30, -1.8f, 0), Ball.GOpoint);
 	}
 
 	[Fact]

@@ -80,7 +80,7 @@ public class Teleport_script : MonoBehaviour
                     {
                         GameObject.Find("WhiluZ").GetComponent<GG_rotation>().velocityX = 35;
                     }
-                    GO.transform.Translate(Vector3.left * Time.deltaTime * 10, Space.World);
+                    GO.transform.Translate(Vector3.left * Mathf.Sign(Camera.mainCamera.transform.position.x - TargetPort.transform.position.x) * Time.deltaTime * 10, Space.World);
 
                 }
                 if (deltaX <= delta)
