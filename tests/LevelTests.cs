@@ -201,6 +201,13 @@ public class LevelTests : Play
 		Assert.True(Shows("EXIT TO MAIN MENU ?"));
 		Press("NO");
 		Assert.Equal("wingame", Game.GameState);
+
+		// a slower win after a restart keeps the better time in the profile
+		Do(Restart2);
+		Press("YES");
+		Do("wait 3.1", "wait 8", "key E", "wait 6");
+		Assert.Equal("wingame", Game.GameState);
+		Assert.Equal(5, File.ReadAllBytes("Profiles/Ann.prf")[5 + 5]);
 		Do(Next2, "wait 7");
 		Assert.Equal("level3", Scene);
 

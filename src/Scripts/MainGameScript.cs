@@ -913,6 +913,7 @@ public class MainGameScript : MonoBehaviour {
 				else
 				{
 					temp=MapTimeLimit;
+					Global.MasLevels[Global.level]=temp;
 					profile.WriteByte(System.Convert.ToByte(temp/256));
 					profile.WriteByte(System.Convert.ToByte(temp%256));
 				}
