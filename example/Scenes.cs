@@ -5,7 +5,7 @@ using UnityEngine;
 public static class Scenes
 {
 	public static readonly string[] Levels = {
-		"intro", "start", "mainmenu", "comingsoon", "level0", "level1", "level2", "level3", "level4", "level5",
+		"intro", "start", "mainmenu", "level0", "level1", "level2", "level3", "level4", "level5",
 		"level6", "level7", "level8", "level9", "level10" };
 
 	static Texture2D Blank(string name) { return new Texture2D { name = name }; }
@@ -16,8 +16,9 @@ public static class Scenes
 		Engine.scenes["intro"] = Intro;
 		Engine.scenes["start"] = Start;
 		Engine.scenes["mainmenu"] = MainMenu;
-		Engine.scenes["comingsoon"] = ComingSoon;
-		for (int i = 0; i <= 10; i++) Engine.scenes["level" + i] = Level;
+		for (int i = 0; i <= 9; i++) Engine.scenes["level" + i] = Level;
+		// where Next goes after the tenth level
+		Engine.scenes["level10"] = ComingSoon;
 	}
 
 	static GameObject Obj(string name, float x, float y, float z, GameObject parent = null)

@@ -221,16 +221,14 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void SlowerWinKeepsTheRecordAndLastLevelGoesToTheMenu()
+	public void SlowerWinKeepsTheRecord()
 	{
 		File.WriteAllLines("records.txt", Enumerable.Range(0, 25).SelectMany(i => new[] { "Fast", "1" }));
-		Playing(10);
+		Playing(9);
 		Do("wait 3", "key E", "wait 6");
 		Assert.Equal("wingame", Game.GameState);
 		Assert.False(Shows("NEW BEST TIME !!!"));
-		Assert.Equal("Fast", File.ReadAllLines("records.txt")[20]);
-		Do(Next2, "wait 7");
-		Assert.Equal("mainmenu", Scene);
+		Assert.Equal("Fast", File.ReadAllLines("records.txt")[18]);
 	}
 
 	[Fact]

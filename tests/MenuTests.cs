@@ -273,11 +273,16 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void ComingSoonGoesBackToTheMenu()
+	public void NextAfterTheTenthLevelIsComingSoonAndGoesBackToTheMenu()
 	{
-		Start("comingsoon");
-		Assert.True(Shows("BACK TO MAIN MENU"));
-		Do("click 510 610");
+		Menu();
+		NewProfile("Zed");
+		Do("click 872 300");
+		Press("LEVEL 10");
+		Press("LET's GO !!!");
+		Do("wait 7", "wait 5", "key E", "wait 6", "click 320 653", "wait 7");
+		Assert.Equal("level10", Scene);
+		Press("BACK TO MAIN MENU");
 		Assert.Equal("mainmenu", Scene);
 	}
 }
