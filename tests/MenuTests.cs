@@ -48,7 +48,7 @@ public class MenuTests : Play
 	{
 		SystemInfo.graphicsPixelFillrate = 100;
 		Start("intro");
-		Assert.Equal(640, Screen.width);
+		Assert.Equal(800, Screen.width);
 		Do("wait 3.9");
 		Assert.Equal("intro", Scene);
 		Do("wait 0.2");
@@ -145,22 +145,23 @@ public class MenuTests : Play
 	[Fact]
 	public void OptionsDefaultsAreWrittenThenSavedAndReloaded()
 	{
+		SystemInfo.graphicsPixelFillrate = 3000;
 		Menu();
-		Assert.Equal(new byte[] { 100, 50, 1, 2, 4, 0, 0, 0 }, File.ReadAllBytes("options.txt"));
+		Assert.Equal(new byte[] { 100, 50, 0, 2, 3, 0, 0, 0 }, File.ReadAllBytes("options.txt"));
 		Do(Options);
-		Assert.True(Shows("1024 - 768") && Shows("Beautiful") && Shows("[x] FULLSCREEN"));
+		Assert.True(Shows("1024 - 768") && Shows("Good") && Shows("[ ] FULLSCREEN"));
 		Do("click 880 170", "click 880 170", "click 880 170");
 		Assert.True(Shows("1280 - 1024"));
-		Do("click 880 232", "click 880 232");
+		Do("click 880 232", "click 880 232", "click 880 232");
 		Assert.True(Shows("Fantastic"));
 		Do("click 700 310", "click 700 500", "click 643 370", "click 760 420");
 		Do("click 640 600");
-		Assert.Equal(new byte[] { 0, 48, 0, 4, 5, 0, 1 }, File.ReadAllBytes("options.txt").Take(7).ToArray());
+		Assert.Equal(new byte[] { 0, 48, 1, 4, 5, 0, 1 }, File.ReadAllBytes("options.txt").Take(7).ToArray());
 		Assert.Equal("mainmenu", Scene);
 		Assert.Equal(1280, Screen.width);
-		Assert.False(Screen.fullScreen);
+		Assert.True(Screen.fullScreen);
 		Do(Options);
-		Assert.True(Shows("1280 - 1024") && Shows("Fantastic") && Shows("[ ] FULLSCREEN") && Shows("[x] 3D VISION"));
+		Assert.True(Shows("1280 - 1024") && Shows("Fantastic") && Shows("[x] FULLSCREEN") && Shows("[x] 3D VISION"));
 		Assert.Equal(0f, Obj("_Sound").audio.volume);
 		for (int i = 0; i < 5; i++) Press("<<");
 		Assert.True(Shows("640 - 480"));

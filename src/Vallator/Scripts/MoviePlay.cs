@@ -32,14 +32,14 @@ public class MoviePlay : MonoBehaviour {
 			ResolutionMatrix[i,1] = Screen.resolutions[i].height;
 			if(quality<3)
 			{
-				if(Screen.currentResolution.width==800 && Screen.currentResolution.height==600)
+				if(ResolutionMatrix[i,0]==800 && ResolutionMatrix[i,1]==600)
 				{
 					ResolutionNumber=i;
 				}
 			}
 			if(quality==3)
 			{
-				if(Screen.currentResolution.width==1024 && Screen.currentResolution.height==768)
+				if(ResolutionMatrix[i,0]==1024 && ResolutionMatrix[i,1]==768)
 				{
 					ResolutionNumber=i;
 				}

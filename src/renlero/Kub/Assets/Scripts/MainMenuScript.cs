@@ -484,7 +484,7 @@ public class MainMenuScript : MonoBehaviour {
 				
 			if (Quality < 3)
 			{
-				if(Screen.currentResolution.width == 800 & Screen.currentResolution.height == 600 )
+				if(ResolutionMatrix[i,0] == 800 & ResolutionMatrix[i,1] == 600 )
 				{
 					DefaultResolution = i;
 				}
@@ -492,7 +492,7 @@ public class MainMenuScript : MonoBehaviour {
 				
 			if (Quality == 3)
 			{
-				if(Screen.currentResolution.width == 1024 & Screen.currentResolution.height == 768 )
+				if(ResolutionMatrix[i,0] == 1024 & ResolutionMatrix[i,1] == 768 )
 				{
 					DefaultResolution = i;
 				}
