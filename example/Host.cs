@@ -18,6 +18,7 @@ public class Host
 	readonly TextWriter output;
 	readonly List<Contact> contacts = new List<Contact>();
 	string shownScene, shownScreen = "";
+	bool shownCursor = true;
 
 	public Host(TextWriter output)
 	{
@@ -54,7 +55,7 @@ public class Host
 			case "type": Input.Type(line.Trim().Substring(4).TrimStart()); Frames(1); break;
 			case "touch": Touch(arg, words.Length > 2 ? words[2] : "WhiluZ"); Frames(1); break;
 			case "leave": Leave(arg, words.Length > 2 ? words[2] : "WhiluZ"); Frames(1); break;
-			case "show": Show(arg); break;
+			case "show": Show(line.Trim().Substring(4).Trim()); break;
 			default: output.WriteLine("unknown command: " + words[0] + " (wait, key, hold, release, mouse, click, type, touch, leave, show)"); break;
 		}
 		Report();
@@ -178,23 +179,37 @@ public class Host
 		return new Vector3(0, d.y < 0 ? -1 : 1, 0);
 	}
 
+	// the object's place, turn and scale, then each component's public fields
 	void Show(string name)
 	{
 		GameObject o = Find(name);
 		if (!o) return;
-		output.WriteLine(o.name + " at " + o.transform.position + (o.rigidbody ? " velocity " + o.rigidbody.velocity + " spin " + o.rigidbody.angularVelocity : "")
-			+ (o.renderer ? " renderer " + (o.renderer.enabled ? "on " : "off ") + o.renderer.material.color : "")
-			+ (o.transform.parent != null ? " in " + o.transform.parent.name : ""));
-		foreach (MonoBehaviour b in o.GetComponents<MonoBehaviour>())
+		Transform t = o.transform;
+		output.WriteLine(o.name + " at " + t.position + " turned " + Euler(t.rotation) + " scale " + t.localScale + (t.parent != null ? " in " + t.parent.name : ""));
+		foreach (Component c in o.GetComponents<Component>().Where(c => !(c is Transform)))
 		{
-			var fields = b.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => !f.FieldType.IsArray && f.DeclaringType != typeof(Behaviour))
-				.Select(f => f.Name + "=" + Text(f.GetValue(b)));
-			output.WriteLine("  " + b.GetType().Name + (b.enabled ? "" : " (off)") + ": " + string.Join(" ", fields));
+			var fields = c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => !f.FieldType.IsArray);
+			bool off = fields.Any(f => f.Name == "enabled" && !(bool)f.GetValue(c));
+			output.WriteLine("  " + c.GetType().Name + (off ? " (off)" : "") + ": "
+				+ string.Join(" ", fields.Where(f => f.Name != "enabled").Select(f => f.Name + "=" + Text(f.GetValue(c)))));
+			if (c is AudioSource) ((AudioSource)c).played = "";
 		}
+	}
+
+	// Unity's Euler angles (z, then x, then y), in degrees from 0 to 360
+	static Vector3 Euler(Quaternion q)
+	{
+		double x = Math.Asin(Math.Max(-1, Math.Min(1, 2 * (q.w * q.x - q.y * q.z))));
+		double y = Math.Atan2(2 * (q.w * q.y + q.x * q.z), 1 - 2 * (q.x * q.x + q.y * q.y));
+		double z = Math.Atan2(2 * (q.w * q.z + q.x * q.y), 1 - 2 * (q.x * q.x + q.z * q.z));
+		Func<double, float> deg = a => (float)((a * 180 / Math.PI + 360) % 360);
+		return new Vector3(deg(x), deg(y), deg(z));
 	}
 
 	static string Text(object value)
 	{
+		Material m = value as Material;
+		if (m != null) return Text(m.GetTexture("_MainTex")) + " offset " + m.mainTextureOffset + " colour " + m.color;
 		if (value is UnityEngine.Object) return (UnityEngine.Object)value ? ((UnityEngine.Object)value).name : "none";
 		if (value is float) return ((float)value).ToString("0.##", System.Globalization.CultureInfo.InvariantCulture);
 		return value == null ? "none" : value.ToString();
@@ -208,11 +223,16 @@ public class Host
 			shownScene = Application.loadedLevelName;
 			output.WriteLine("scene: " + shownScene);
 		}
-		string screen = string.Join(Environment.NewLine, GUI.screen.Select(c => "  " + c));
+		string screen = string.Join(Environment.NewLine, GUI.screen.Select(c => "  " + c + (c.color.Equals(Color.white) ? "" : " colour " + c.color)));
 		if (screen != shownScreen)
 		{
 			shownScreen = screen;
 			output.WriteLine(screen.Length == 0 ? "screen: (no controls)" : "screen:" + Environment.NewLine + screen);
+		}
+		if (Screen.showCursor != shownCursor)
+		{
+			shownCursor = Screen.showCursor;
+			output.WriteLine(shownCursor ? "cursor: shown" : "cursor: hidden");
 		}
 		if (Quit) output.WriteLine("the game quit");
 	}

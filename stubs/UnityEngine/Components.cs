@@ -209,15 +209,18 @@ namespace UnityEngine
 	{
 		public float volume = 1f;
 		public bool isPlaying;
+		// host-facing: the clips played, by name
+		public string played = "";
 
-		public void Play() { isPlaying = true; }
-		public void PlayOneShot(AudioClip clip) { }
+		public void Play() { isPlaying = true; Played("its clip"); }
+		public void PlayOneShot(AudioClip clip) { Played(clip ? clip.name : "none"); }
+		void Played(string clip) { played = played == "" ? clip : played + "," + clip; }
 	}
 
 	public class GUITexture : Behaviour
 	{
 		public Texture texture;
-		public Color color;
+		public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 	}
 
 	public class GUIText : Behaviour
