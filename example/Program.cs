@@ -11,6 +11,10 @@ public static class Program
 			Console.WriteLine("unknown scene: " + scene + " (one of " + string.Join(", ", Scenes.Levels) + ")");
 			return 2;
 		}
+		// the machine: FILL_RATE and SHADER_LEVEL set SystemInfo's fill rate and shader level
+		int value;
+		if (int.TryParse(Environment.GetEnvironmentVariable("FILL_RATE"), out value)) UnityEngine.SystemInfo.graphicsPixelFillrate = value;
+		if (int.TryParse(Environment.GetEnvironmentVariable("SHADER_LEVEL"), out value)) UnityEngine.SystemInfo.graphicsShaderLevel = value;
 		Host host = new Host(Console.Out);
 		host.Start(scene);
 		string line;
