@@ -225,13 +225,16 @@ public static class Scenes
 		// one of each level object
 		GameObject objects = Obj("_Objects", 0, 0, 0);
 		Box("Bouncy", 6, -1.5f, 0, 2, 1, objects).AddComponent<Bouncy_script>().Power = 20;
-		Box("Lift", 10, 0, 0, 2, 4, objects, true).AddComponent<Lift_Script>().Power = 1;
+		Lift_Script lift = Box("Lift", 10, 0, 0, 2, 4, objects, true).AddComponent<Lift_Script>();
+		lift.Power = 1;
+		lift.Destination = Lift_Script.Mode.Left;
 		GameObject steam = Box("LavaSteam", 14, 0, 0, 2, 4, objects, true);
 		steam.AddComponent<ParticleEmitter>();
 		steam.AddComponent<AudioSource>();
 		Damage2(steam, 1, scores);
 		LavaSteamEmitter steamer = steam.AddComponent<LavaSteamEmitter>();
 		steamer.Power = 2;
+		steamer.Destination = LavaSteamEmitter.Mode.Up_Right;
 		steamer.TimeWork = 1;
 		steamer.TimePause = 1;
 		GameObject help = Box("HelpZone", 3, 0, 0, 2, 4, objects, true);
@@ -309,9 +312,11 @@ public static class Scenes
 		// damage, on the right
 		Mine_Script mine = Box("Mine", 44, -1.5f, 0, 1, 1, objects).AddComponent<Mine_Script>();
 		mine.Damage = 1;
+		mine.Sound = new AudioClip { name = "boom" };
 		mine.EffectPrefab = Obj("MineBoom", 0, 0, 0, prefabs);
 		eDamageOnContact spikes = Box("Spikes", 48, -1.5f, 0, 1, 1, objects).AddComponent<eDamageOnContact>();
 		spikes.Damage = 1;
+		spikes.HitPlayer = new AudioClip { name = "hit" };
 		spikes.ScoresPrefab = scores;
 		Damage2(Box("FireZone", 52, 0, 0, 2, 4, objects, true), 2, scores);
 		Box("Abyss", 100, -5, 0, 10, 2, objects, true).AddComponent<Die_On_Contact>();
@@ -323,6 +328,7 @@ public static class Scenes
 		d.Damage = damage;
 		d.TimePeriodDamage = 1;
 		d.ScoresPrefab = scores;
+		d.HitPlayer = new AudioClip { name = "burn" };
 	}
 
 	static void Port(string name, float x, float y, GameObject parent)

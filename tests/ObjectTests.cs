@@ -31,7 +31,7 @@ public class ObjectTests : Play
 
 		Body.velocity = Vector3.zero;
 		Do("touch Lift", "wait 0.48");
-		Assert.Equal(24f, Body.velocity.y, 1);
+		Assert.Equal(24f, Body.velocity.x, 1);
 		Do("leave Lift");
 
 		// the steam pushes while it works, not in its pause, and its damage follows
@@ -44,7 +44,7 @@ public class ObjectTests : Play
 		Assert.False(Obj("LavaSteam").GetComponent<ParticleEmitter>().emit);
 		Do("wait 0.8");
 		Assert.True(Script<eDamageOnContact2Trigger>("LavaSteam").IsWork);
-		Assert.True(Body.velocity.y > 10);
+		Assert.True(Body.velocity.y > 10 && Body.velocity.x < 0);
 		Assert.True(Ball.Health < 100);
 	}
 
@@ -214,6 +214,7 @@ public class ObjectTests : Play
 		Assert.Equal(4, Ball.Health);
 		Assert.True(Body.velocity.y > 10);
 		Assert.NotNull(Obj("ScoresEffect(Clone)"));
+		Assert.Equal("boom,hit", Obj("_Sound").audio.played);
 
 		Do("touch FireZone", "wait 1.1");
 		Assert.Equal(0, Ball.Health);
