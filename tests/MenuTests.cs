@@ -127,6 +127,7 @@ public class MenuTests : Play
 		Menu();
 		NewProfile("Jeff");
 		NewProfile("Ann");
+		host = new Host(output);
 		Start("mainmenu");
 		Do(Continue);
 		Assert.True(Shows("Ann") && Shows("Jeff"));
@@ -136,10 +137,15 @@ public class MenuTests : Play
 		Press("Delete");
 		Assert.False(File.Exists("Profiles/Jeff.prf"));
 		Assert.DoesNotContain(GUI.screen, c => c.kind == "Button" && c.text == "Jeff");
+		byte[] profile = File.ReadAllBytes("Profiles/Ann.prf");
+		profile[4] = 7;
+		File.WriteAllBytes("Profiles/Ann.prf", profile);
 		Press("Ann");
 		Press("RUN !!!");
+		Do("wait 0.1");
 		Assert.True(Shows("LET's GO !!!"));
-		Assert.Equal("preview2", Obj("_PreviewLevel").renderer.material.GetTexture("_MainTex").name);
+		Assert.Equal("585", GUI.screen.Single(c => c.kind == "ScrollView").text);
+		Assert.Equal("preview8", Obj("_PreviewLevel").renderer.material.GetTexture("_MainTex").name);
 	}
 
 	[Fact]
