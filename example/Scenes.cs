@@ -250,11 +250,13 @@ public static class Scenes
 		dropper.TargetObj = ball;
 		dropper.DropEffect = Obj("DropEffect", 0, 0, 0, prefabs);
 		dropper.DestroyEffect = Obj("DestroyEffect", 0, 0, 0, prefabs);
+		dropper.DestroySound = new AudioClip { name = "crash" };
 		DropBlock faller = Box("DropBlockAwake", 24, 8, 0, 2, 1, objects).AddComponent<DropBlock>();
 		faller.FallOnAwake = true;
 		faller.DestroyByFall = true;
 		faller.DestroyEffect = dropper.DestroyEffect;
 		faller.DropEffect = dropper.DropEffect;
+		faller.DestroySound = dropper.DestroySound;
 		Kaplya_Lava lava = Obj("LavaSource", 26, 8, 0, objects).AddComponent<Kaplya_Lava>();
 		lava.EffectPrefabFly = drop;
 		GameObject magnet = Box("MagnetBlock", 60, 6, 0, 2, 1, objects);
@@ -336,6 +338,8 @@ public static class Scenes
 		GameObject port = Box(name, x, y, 0, 2, 2, parent, true);
 		port.AddComponent<CrumpleC>();
 		Obj("GG_spartks_teleports", x, y, 0, port).AddComponent<ParticleEmitter>().emit = false;
-		port.AddComponent<Teleport_script>();
+		Teleport_script teleport = port.AddComponent<Teleport_script>();
+		teleport.SoundOn = new AudioClip { name = "teleport on" };
+		teleport.SoundOff = new AudioClip { name = "teleport off" };
 	}
 }

@@ -59,6 +59,7 @@ public class ObjectTests : Play
 		Assert.Equal(-30f, Obj("WhiluZ").transform.position.x, 0);
 		Assert.True(Obj("Body").renderer.enabled && Obj("Plane1").renderer.enabled);
 		Assert.Equal(new Vector3(-30, -1.8f, 0), Ball.GOpoint);
+		Assert.Equal("teleport on,teleport off", Obj("_Sound").audio.played);
 		Do("wait 0.1");
 		Assert.False(Ball.Teleported);
 
@@ -85,6 +86,7 @@ public class ObjectTests : Play
 		Do("touch Block3 DropBlockAwake", "wait 0.1");
 		Assert.Null(Obj("DropBlockAwake"));
 		Assert.NotNull(Obj("DestroyEffect(Clone)"));
+		Assert.Equal("crash", Obj("_Sound").audio.played);
 	}
 
 	[Fact]
