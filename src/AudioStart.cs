@@ -6,7 +6,10 @@ public class AudioStart_script : MonoBehaviour {
 	
 	void Awake () 
 	{
-		GetComponent<AudioSource>().volume=Global.SoundVolume;
+		if(GetComponent<AudioSource>())
+		{
+			GetComponent<AudioSource>().volume=Global.SoundVolume;
+		}
 	}
 	
 	void Start () 
@@ -14,8 +17,8 @@ public class AudioStart_script : MonoBehaviour {
 		if(GetComponent<AudioSource>())
 		{
 			var_Audio=true;
+			GetComponent<AudioSource>().volume=Global.SoundVolume;
 		}
-		GetComponent<AudioSource>().volume=Global.SoundVolume;
 	}
 	
 	void LateUpdate () 

@@ -59,9 +59,10 @@ public class LevelTests : Play
 		Playing(0);
 		Do("hold mouse0", "wait 0.5");
 		Assert.Equal(2, Ball.state_mouse);
-		Assert.True(Obj("WhiluZ").rigidbody.angularVelocity.z < 0);
+		// the torque is the same however long the game has run: 50 a second, under the cap of 37.5
+		Assert.Equal(-25f, Obj("WhiluZ").rigidbody.angularVelocity.z, 1);
 		Assert.True(Script<Bur_rotation_Z>("Tube_001_").speed < 0);
-		Do("release mouse0", "hold RightArrow", "wait 0.5");
+		Do("release mouse0", "hold RightArrow", "wait 1");
 		Assert.Equal(1, Ball.state_mouse);
 		Assert.True(Obj("WhiluZ").rigidbody.angularVelocity.z > 0);
 		Assert.True(Script<Bur_rotation_Z>("Tube_001_").speed > 0);

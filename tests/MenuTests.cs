@@ -119,6 +119,17 @@ public class MenuTests : Play
 		Do("type Bob", "click 640 505");
 		Assert.True(Shows("THIS NAME ALREADY USED !!!"));
 		Assert.Equal(profile, File.ReadAllBytes("Profiles/Bob.prf"));
+
+		// a name in another alphabet is written and read back whole
+		Start("mainmenu");
+		NewProfile("Борис");
+		Assert.True(Shows("LEVEL 1"));
+		Start("mainmenu");
+		Do(Continue);
+		Press("Борис");
+		Press("RUN !!!");
+		Do("click 760 181", "click 640 610", "wait 7");
+		Assert.Equal("Борис", Global.name);
 	}
 
 	[Fact]
@@ -153,7 +164,7 @@ public class MenuTests : Play
 	{
 		SystemInfo.graphicsPixelFillrate = 3000;
 		Menu();
-		Assert.Equal(new byte[] { 100, 50, 0, 2, 3, 0, 0, 0 }, File.ReadAllBytes("options.txt"));
+		Assert.Equal(new byte[] { 100, 50, 0, 2, 3, 0, 0 }, File.ReadAllBytes("options.txt"));
 		Do(Options);
 		Assert.True(Shows("1024 - 768") && Shows("Good") && Shows("[ ] FULLSCREEN"));
 		Do("click 880 170", "click 880 170", "click 880 170");

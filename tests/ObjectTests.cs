@@ -46,6 +46,13 @@ public class ObjectTests : Play
 		Assert.True(Script<eDamageOnContact2Trigger>("LavaSteam").IsWork);
 		Assert.True(Body.velocity.y > 10 && Body.velocity.x < 0);
 		Assert.True(Ball.Health < 100);
+
+		// a steam vent without a sound works all the same
+		GameObject vent = new GameObject("SilentSteam");
+		vent.AddComponent<ParticleEmitter>();
+		vent.AddComponent<LavaSteamEmitter>();
+		Do("wait 2.1");
+		Assert.True(vent.GetComponent<ParticleEmitter>().emit);
 	}
 
 	[Fact]
@@ -118,7 +125,7 @@ public class ObjectTests : Play
 		Assert.Equal(Color.black, Obj("MagnetBlock").renderer.material.color);
 		Assert.False(Obj("CubeLighting1").renderer.enabled);
 		Do("key Space", "key Space", "wait 0.1");
-		Assert.Null(Ball.GOpointGO);
+		Assert.Equal("", Ball.GOpointGO);
 		Do("wait 2", "key Space", "key Space", "wait 0.1");
 		Assert.Equal("_Map", Obj("MagnetBlock").transform.parent.name);
 		Assert.Equal("MagnetBlock", Ball.GOpointGO);

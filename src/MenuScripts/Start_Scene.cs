@@ -47,7 +47,7 @@ public class Start_Scene : MonoBehaviour {
 		if(R==1){ScreenExistMenu=true;}
 		fs.Seek(3, SeekOrigin.Begin);
 		int R2 = fs.ReadByte();
-		if(R2<Screen.resolutions.Length)
+		if(R2>=0 && R2<Screen.resolutions.Length)
 		{
 			ResolutionNumber=R2;												//![Мой Кастыль]
 			Screen.SetResolution(ResolutionMatrix[R2,0],ResolutionMatrix[R2,1],ScreenExistMenu,0);

@@ -384,11 +384,11 @@ public class GG_rotation : MonoBehaviour {
 			
 			//--------using velocity as torque------------
 			if(state_mouse==1){
-				rigidbody.AddTorque (0, 0, Time.time*PowerTorque, ForceMode.Acceleration);
+				rigidbody.AddTorque (0, 0, PowerTorque, ForceMode.Acceleration);
 				GameObject.Find("Tube_001_").GetComponent<Bur_rotation_Z>().speed= Mathf.Abs(GameObject.Find("Tube_001_").GetComponent<Bur_rotation_Z>().speed);
 			}
 			if(state_mouse==2){
-				rigidbody.AddTorque (0, 0, -Time.time*PowerTorque, ForceMode.Acceleration);
+				rigidbody.AddTorque (0, 0, -PowerTorque, ForceMode.Acceleration);
 				GameObject.Find("Tube_001_").GetComponent<Bur_rotation_Z>().speed = Mathf.Abs(GameObject.Find("Tube_001_").GetComponent<Bur_rotation_Z>().speed) * (-1);
 			}
 
@@ -413,7 +413,7 @@ public class GG_rotation : MonoBehaviour {
 			if (state_mouse == 3 && Stay==true) {
 				if(velocityX>0.1f&&Mathf.Abs(normalvector.x) <0.1f ){
 					rigidbody.AddForce(5,0, 0, ForceMode.Impulse);}
-				if(velocityX<0.1f&&Mathf.Abs(normalvector.x) <0.1f ){
+				if(velocityX<-0.1f&&Mathf.Abs(normalvector.x) <0.1f ){
 					rigidbody.AddForce(-5,0, 0, ForceMode.Impulse);}
 				GetComponent<AudioSource>().PlayOneShot(s_Jump);
 				rigidbody.AddForce(
@@ -430,7 +430,7 @@ public class GG_rotation : MonoBehaviour {
 			float MinimumDistance = MinimumMagnetDistance;
 			if(Fly){
 				Vector3 GOpointlocal = new Vector3{x = 0, y = -900.81f, z = 0 };
-				string GOpointGOlocal=null;
+				string GOpointGOlocal=string.Empty;
 				if (GOpoint != GOpointlocal) {
 					GOpointlocal = GOpoint;
 					GOpointGOlocal = GOpointGO;
@@ -497,7 +497,7 @@ public class GG_rotation : MonoBehaviour {
 		Stay=true;
 		#endregion
 		#region OnCollisionEnter
-		if (col.transform.parent.name == "_Map" || col.transform.tag == "_Map"){
+		if ((col.transform.parent && col.transform.parent.name == "_Map") || col.transform.tag == "_Map"){
 			if (magneto) { GOpoint = col.contacts[col.contacts.Length-1].point; GOpointGO = col.transform.name;}
 			Fly=false;
 			Instantiate (GetComponent<GG_rotation>().EffectPrefab,col.contacts[0].point,Quaternion.identity);
@@ -518,7 +518,7 @@ public class GG_rotation : MonoBehaviour {
 	}
 	void OnCollisionExit(Collision col){
 		
-		if (col.transform.parent.name == "_Map" || col.transform.tag == "_Map" || col.transform.parent.name == "_Map_no_magnet" || col.transform.tag == "_Map_no_magnet"){
+		if ((col.transform.parent && col.transform.parent.name == "_Map") || col.transform.tag == "_Map" || (col.transform.parent && col.transform.parent.name == "_Map_no_magnet") || col.transform.tag == "_Map_no_magnet"){
 			Stay=false;
 		}
 	}
@@ -526,12 +526,12 @@ public class GG_rotation : MonoBehaviour {
 	void OnCollisionStay(Collision col){
 		//Player stay on Floor '^';
 		normalvector = col.contacts[0].normal;
-		if (col.transform.parent.name == "_Map" || col.transform.tag == "_Map"){ 
+		if ((col.transform.parent && col.transform.parent.name == "_Map") || col.transform.tag == "_Map"){ 
 			Stay=true; 
 			GOpoint = col.contacts[col.contacts.Length-1].point; 
 			GOpointGO = col.transform.name;
 		}
-		if (col.transform.parent.name == "_Map_no_magnet" || col.transform.parent.name == "_Transport"){
+		if (col.transform.parent && (col.transform.parent.name == "_Map_no_magnet" || col.transform.parent.name == "_Transport")){
 			Stay=true;
 		}
 	}

@@ -278,7 +278,7 @@ public class MainGameScript : MonoBehaviour {
 		
 		if (GameState=="_pre1_wingame") //preparation for win menu
 		{
-			StateSelected="wingame";
+			StateSelected="win";
 			
 			GameObject.Find("mScore").renderer.enabled=true;
 			GameObject.Find("mNext2").renderer.enabled=true;

@@ -13,7 +13,7 @@ public class Bur_rotation_Z : MonoBehaviour
 	void Update()
 	{
  
-		transform.RotateAroundLocal(Vector3.back * Time.deltaTime * direction,speed);
+		transform.RotateAroundLocal(Vector3.back * direction,speed * Time.deltaTime);
  
 	}
  
@@ -28,8 +28,8 @@ public class Bur_rotation_Z : MonoBehaviour
 		}
 		if(SeekKrabplinScript)
 		{
-			if(transform.parent.GetComponent<Krabplin_script>().delta == 1){direction = 1;}
-			if(transform.parent.GetComponent<Krabplin_script>().delta == -1){direction = -1;}		
+			if(transform.parent.GetComponent<Krabplin_script>().delta > 0){direction = 1;}
+			if(transform.parent.GetComponent<Krabplin_script>().delta < 0){direction = -1;}		
 		}
 	}
 }

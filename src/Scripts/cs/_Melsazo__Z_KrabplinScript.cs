@@ -68,8 +68,8 @@ public class Z_Krabplin_script : MonoBehaviour
 			if(Camera.mainCamera.GetComponent<MainGameScript> ().GameState == "play")
 			{
 				
-				if(delta == 1f){MaxX -= Speed * Time.deltaTime / 1;}
-				if(delta == -1f){MinX -= Speed * Time.deltaTime / 1;} 
+				if(delta > 0f){MaxX -= Speed * Time.deltaTime / 1;}
+				if(delta < 0f){MinX -= Speed * Time.deltaTime / 1;} 
 				
 				transform.Translate(Vector3.forward * Time.deltaTime * Speed * delta,Space.Self);
 				transform.Rotate(       Vector3.up    * delta * step * Time.deltaTime 	   ,Space.Self);

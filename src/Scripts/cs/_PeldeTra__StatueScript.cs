@@ -96,7 +96,7 @@ public class Statue_script : MonoBehaviour
 	{	
 		if(Fly)
 		{
-			if(col.transform.parent.name == "_Map" || col.transform.tag == "_Map" || col.transform.parent.name == "_Map_no_magnet" || col.transform.tag == "_Map_no_magnet")
+			if((col.transform.parent && col.transform.parent.name == "_Map") || col.transform.tag == "_Map" || (col.transform.parent && col.transform.parent.name == "_Map_no_magnet") || col.transform.tag == "_Map_no_magnet")
 			{
 				Instantiate(EffectPrefab,col.contacts[0].point, Quaternion.identity);
 				Fly = false;

@@ -23,7 +23,9 @@ public class LavaSteamEmitter : MonoBehaviour {
 			var_EDamage2 = true;
 		}
 		GetComponent<ParticleEmitter>().emit = true;
-		GetComponent<AudioSource>().Play();
+		if(var_Audio){
+			GetComponent<AudioSource>().Play();
+		}
 		PowerDiv = Power;
 	}
 	
@@ -39,7 +41,9 @@ public class LavaSteamEmitter : MonoBehaviour {
 		}		
 		if(Timer >= TimePause && Work == false){
 			GetComponent<ParticleEmitter>().emit = true;
-			GetComponent<AudioSource>().Play();
+			if(var_Audio){
+				GetComponent<AudioSource>().Play();
+			}
 			if(var_EDamage2){
 				GetComponent<eDamageOnContact2Trigger>().IsWork = true;
 			}

@@ -295,11 +295,12 @@ public class MainMenuScript : MonoBehaviour {
 				
 				FileStream Fsprofile = new FileStream(fileName,FileMode.Create,FileAccess.Write);
 				
-				Fsprofile.WriteByte(Convert.ToByte(name.Length));
+				byte[] nameBytes = System.Text.Encoding.UTF8.GetBytes(name);
+				Fsprofile.WriteByte(Convert.ToByte(nameBytes.Length));
 				
-				for(int i = 0; i < name.Length;i++)
+				for(int i = 0; i < nameBytes.Length;i++)
 				{
-					Fsprofile.WriteByte(Convert.ToByte(name[i]));
+					Fsprofile.WriteByte(nameBytes[i]);
 				}
 				
 				Fsprofile.WriteByte(Convert.ToByte(levelsComplite));
@@ -354,17 +355,16 @@ public class MainMenuScript : MonoBehaviour {
 			FileStream Fsprofile = new FileStream(fileName,FileMode.Open,FileAccess.Read);
 			
 			int ii = Fsprofile.ReadByte();
-			char[] g = new char[ii];
+			byte[] g = new byte[ii];
 			mainPlayer.name = string.Empty;
 			
 			for (int a = 0; a < ii; a++)
 			{
 				
-				g[a] = Convert.ToChar(Fsprofile.ReadByte());
-				
-				mainPlayer.name += g[a];		
+				g[a] = Convert.ToByte(Fsprofile.ReadByte());
 				
 			}
+			mainPlayer.name = System.Text.Encoding.UTF8.GetString(g);
 			
 			mainPlayer.levelsComplite = Convert.ToInt16(Fsprofile.ReadByte());
 			
@@ -828,7 +828,7 @@ public class MainMenuScript : MonoBehaviour {
 		
 		if (stereo < 0)
 		{
-			Fsoptions.Seek(7,SeekOrigin.Begin);
+			Fsoptions.Seek(6,SeekOrigin.Begin);
 			Fsoptions.WriteByte(0);
 		}
 		else
@@ -980,6 +980,7 @@ public class MainMenuScript : MonoBehaviour {
 						GameObject.Find("_Sound").GetComponent<AudioSource>().Play();
 						ProfileList.Remove(ProfileChoosen);
 						mainPlayer.DeleteProfile(ProfileChoosen);
+						ProfileChoosen = "None";
 					}
 					
 					if (GUI.Button(new Rect(690*KoeffW*KoeffWH3,580*KoeffH,140*KoeffW*KoeffWH3*KoeffWH2,40*KoeffH),"RUN !!!"))

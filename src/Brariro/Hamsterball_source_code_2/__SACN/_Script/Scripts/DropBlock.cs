@@ -45,7 +45,7 @@ public class DropBlock : MonoBehaviour {
 	void OnCollisionEnter (Collision col)
 	{
 
-        if (col.transform.gameObject == TargetObj && DoIt==0)
+        if (col.transform.gameObject == TargetObj && FallByTouch && DoIt==0)
         {
             if (!gameObject.GetComponent<Rigidbody>())
             {
@@ -66,7 +66,7 @@ public class DropBlock : MonoBehaviour {
                 Destroy(gameObject, 0);
             }
         }
-		if(col.transform.parent.name=="_Map" || col.transform.parent.name=="_Map_no_magnet")
+		if(col.transform.parent && (col.transform.parent.name=="_Map" || col.transform.parent.name=="_Map_no_magnet"))
 		{
 			Vector3 tmp;
 			tmp = col.transform.position;
