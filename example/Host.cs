@@ -92,7 +92,8 @@ public class Host
 	bool Mouse(string[] words)
 	{
 		float x, y;
-		if (words.Length < 3 || !float.TryParse(words[1], out x) || !float.TryParse(words[2], out y))
+		if (words.Length < 3 || !float.TryParse(words[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out x)
+			|| !float.TryParse(words[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out y))
 		{
 			output.WriteLine("mouse and click take X Y in pixels from the top-left");
 			return false;
@@ -113,9 +114,14 @@ public class Host
 	{
 		GameObject obj = Find(name), mover = Find(moverName);
 		if (!obj || !mover) return;
+		if (!obj.collider || !mover.collider)
+		{
+			output.WriteLine((obj.collider ? moverName : name) + " has no collider to touch with");
+			return;
+		}
 		float rise = Trigger(obj, mover) ? 0.5f : (Mathf.Abs(obj.transform.localScale.y) + Mathf.Abs(mover.transform.localScale.y)) / 2;
 		mover.transform.position = obj.transform.position + Vector3.up * rise;
-		contacts.Add(new Contact { obj = obj, mover = mover });
+		if (!contacts.Any(c => c.obj == obj && c.mover == mover)) contacts.Add(new Contact { obj = obj, mover = mover });
 	}
 
 	// the mover moves off, clear of the object

@@ -267,5 +267,7 @@ public class LevelTests : Play
 		Assert.True(Shows("SPACE TURNS THE BALL INTO A MAGNET"));
 		Do("leave HelpZone");
 		Assert.False(Shows("SPACE TURNS THE BALL INTO A MAGNET"));
+		Do("touch Hamster");
+		Assert.Contains("Hamster has no collider", output.ToString());
 	}
 }
