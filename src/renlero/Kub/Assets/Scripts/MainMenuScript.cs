@@ -356,7 +356,6 @@ public class MainMenuScript : MonoBehaviour {
 			
 			int ii = Fsprofile.ReadByte();
 			byte[] g = new byte[ii];
-			mainPlayer.name = string.Empty;
 			
 			for (int a = 0; a < ii; a++)
 			{
