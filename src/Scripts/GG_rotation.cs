@@ -70,7 +70,7 @@ public class GG_rotation : MonoBehaviour {
 			PowerTorque = PowerTorqueMagneta;
 
 			rigidbody.maxAngularVelocity = MaxVelocity * 0.5f;
-			GameObject h = GameObject.Find("Magnyts") as GameObject; 
+			GameObject h = GameObject.Find("Magnyts"); 
 			for (int i = 0; i < h.transform.childCount; i++){
 				GameObject child = h.transform.GetChild(i).gameObject;
 				child.renderer.enabled=true;
@@ -83,7 +83,7 @@ public class GG_rotation : MonoBehaviour {
 			PowerTorque = PowerTorqueVelocity;
 			
 			rigidbody.maxAngularVelocity = MaxVelocity * 0.5f;
-			GameObject h = GameObject.Find("Magnyts") as GameObject;
+			GameObject h = GameObject.Find("Magnyts");
 			for (int i = 0; i < h.transform.childCount; i++){
 				GameObject child = h.transform.GetChild(i).gameObject;
 				child.renderer.enabled=false;
@@ -310,7 +310,7 @@ public class GG_rotation : MonoBehaviour {
 				tranformation=1;
 				GetComponent<AudioSource>().PlayOneShot(s_Transform);
 				GetComponent<CapsuleCollider>().radius=1.63f;
-				GameObject h = GameObject.Find("Magnyts") as GameObject;
+				GameObject h = GameObject.Find("Magnyts");
 				for (int i = 0; i < h.transform.childCount; i++){
 					GameObject child = h.transform.GetChild(i).gameObject;
 					child.renderer.enabled=false;
@@ -328,7 +328,7 @@ public class GG_rotation : MonoBehaviour {
 				magneto = true;
 				tranformation=2;
 				GetComponent<AudioSource>().PlayOneShot(s_Transform);
-				GameObject h = GameObject.Find("Magnyts") as GameObject; 
+				GameObject h = GameObject.Find("Magnyts"); 
 				for (int i = 0; i < h.transform.childCount; i++){
 					GameObject child = h.transform.GetChild(i).gameObject;
 					child.renderer.enabled=true;

@@ -40,7 +40,7 @@ public class Help_script : MonoBehaviour {
             float fxy = Mathf.Sqrt(pry / prx);
             float fxy1 = Mathf.Sqrt(fxy);
             float fxy2 = Mathf.Sqrt(fxy1);
-            StyleTxt.fontSize = (int)(System.Convert.ToInt16(32 * (pry)));
+            StyleTxt.fontSize = System.Convert.ToInt16(32 * pry);
             GUI.Box(new Rect(500 * prx / fxy1, 190 * pry, 230 * prx * fxy2, 200 * pry), text, StyleTxt);
         }
     }

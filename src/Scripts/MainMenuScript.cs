@@ -398,7 +398,7 @@ public class MainMenuScript : MonoBehaviour {
 
 			iTween.FadeTo(GameObject.Find("Screen").gameObject,0,0);
 
-			float koef = (float)(Screen.currentResolution.width/(Screen.currentResolution.height*1.0f))/1.25f;
+			float koef = Screen.currentResolution.width/(Screen.currentResolution.height*1.0f)/1.25f;
 			GameObject g = GameObject.Find("Screen");
 			g.transform.localScale = new Vector3(g.transform.localScale.x*koef,g.transform.localScale.y,g.transform.localScale.z);
 			
@@ -528,11 +528,11 @@ public class MainMenuScript : MonoBehaviour {
 		LanguageMatrix[0] = "ENGLISH";
 		LanguageMatrix[1] = "РУССКИЙ";
 		
-		skin.box.fontSize = (int)Convert.ToInt16(15*KoeffH)	;
-		skin.button.fontSize =  (int)Convert.ToInt16(15*KoeffH)	;
-		skin.label.fontSize =  (int)Convert.ToInt16(15*KoeffH);
-		skin.horizontalSlider.fontSize = (int)Convert.ToInt16(15*KoeffH);
-		skin.toggle.fontSize =  (int)Convert.ToInt16(15*KoeffH);	
+		skin.box.fontSize = Convert.ToInt16(15*KoeffH)	;
+		skin.button.fontSize =  Convert.ToInt16(15*KoeffH)	;
+		skin.label.fontSize =  Convert.ToInt16(15*KoeffH);
+		skin.horizontalSlider.fontSize = Convert.ToInt16(15*KoeffH);
+		skin.toggle.fontSize =  Convert.ToInt16(15*KoeffH);	
 		
 		TMP3resolution = false;
 		TMP3start = false;
@@ -855,11 +855,11 @@ public class MainMenuScript : MonoBehaviour {
 
 		GUI.skin = skin;
 		
-		skin.box.fontSize =  (int)Convert.ToInt16(15*KoeffH)	;
-		skin.button.fontSize =  (int)Convert.ToInt16(15*KoeffH)	;
-		skin.label.fontSize =  (int)Convert.ToInt16(15*KoeffH);
-		skin.horizontalSlider.fontSize = (int)Convert.ToInt16(15*KoeffH);
-		skin.toggle.fontSize =  (int)Convert.ToInt16(15*KoeffH);
+		skin.box.fontSize =  Convert.ToInt16(15*KoeffH)	;
+		skin.button.fontSize =  Convert.ToInt16(15*KoeffH)	;
+		skin.label.fontSize =  Convert.ToInt16(15*KoeffH);
+		skin.horizontalSlider.fontSize = Convert.ToInt16(15*KoeffH);
+		skin.toggle.fontSize =  Convert.ToInt16(15*KoeffH);
 		GUI.backgroundColor = Col;
 
 		float KoeffWH = Mathf.Sqrt(KoeffH/KoeffW);
@@ -887,9 +887,9 @@ public class MainMenuScript : MonoBehaviour {
 				
 				skin.label.alignment = TextAnchor.UpperCenter;
 				skin.label.normal.textColor = new Color(0,1,0,1);
-				skin.label.fontSize = (int)Convert.ToInt16(18*KoeffH);
+				skin.label.fontSize = Convert.ToInt16(18*KoeffH);
 				GUI.Label(new Rect(420*KoeffW*KoeffWH3*KoeffWH4,200*KoeffH,450*KoeffW*KoeffWH3*KoeffWH4,40*KoeffH),"PLEASE ENTER YOUR NAME");
-				skin.label.fontSize = (int)Convert.ToInt16(15*KoeffH);
+				skin.label.fontSize = Convert.ToInt16(15*KoeffH);
 				skin.label.alignment = TextAnchor.UpperLeft;
 				skin.label.normal.textColor = new Color(1,1,1,1);
 				
@@ -946,7 +946,7 @@ public class MainMenuScript : MonoBehaviour {
 				
 				// создания окна стил для профиля
 				
-				skin.scrollView.fontSize = (int)Convert.ToInt16(40*KoeffH);
+				skin.scrollView.fontSize = Convert.ToInt16(40*KoeffH);
     			GUILayout.BeginArea(new Rect(510*KoeffW*KoeffWH3*KoeffWH4,240*KoeffH,280*KoeffW*KoeffWH3*KoeffWH4,225*KoeffH),string.Empty);
 				scrollViewVector = GUILayout.BeginScrollView(scrollViewVector,false,true);
 
@@ -994,13 +994,13 @@ public class MainMenuScript : MonoBehaviour {
 					}
 					
 					skin.button.normal.textColor = new Color(0,1,1,1);
-					skin.label.fontSize = (int)Convert.ToInt16(20*KoeffH);
+					skin.label.fontSize = Convert.ToInt16(20*KoeffH);
 					Color Temp = skin.label.normal.textColor;
 					skin.label.normal.textColor = new Color(0,1,0,1);
 					skin.label.alignment = TextAnchor.MiddleCenter;
 					GUI.Label(new Rect(520*KoeffW*KoeffWH2/KoeffWH3,508*KoeffH,260*KoeffW*KoeffWH3*KoeffWH2,40*KoeffH),ProfileChoosen);
 					skin.label.alignment = TextAnchor.UpperLeft;
-					skin.label.fontSize = (int)Convert.ToInt16(15*KoeffH);
+					skin.label.fontSize = Convert.ToInt16(15*KoeffH);
 					skin.label.normal.textColor = Temp;
 					skin.button.normal.textColor = new Color(0,1,1,1);
 				}
@@ -1462,8 +1462,8 @@ GUILayout.EndScrollView();
 GUILayout.EndArea();	
 if (ChoosenLevel >=0)
 	{
-		skin.label.fontSize = (int)Convert.ToInt16(11*KoeffH);
-		skin.box.fontSize = (int)Convert.ToInt16(13*KoeffH);
+		skin.label.fontSize = Convert.ToInt16(11*KoeffH);
+		skin.box.fontSize = Convert.ToInt16(13*KoeffH);
 		skin.box.font = fontLevel;
 		Color Temp = skin.box.normal.textColor;
 		skin.box.normal.textColor = new Color(0,1,0,1);
@@ -1483,14 +1483,14 @@ if (ChoosenLevel >=0)
 	GUI.Label(new Rect(375*KoeffW/KoeffWH2,540*KoeffH,175*KoeffW,30*KoeffH),"Bronse Time:");
 	GUI.Box(new Rect(565*KoeffW*KoeffWH2/KoeffWH4,537*KoeffH,80*KoeffW*KoeffWH2*KoeffWH3,25*KoeffH),Convert.ToString(mainLevel.bronseTime));
 		skin.box.font = skin.font;
-		skin.box.fontSize = (int)Convert.ToInt16(15*KoeffH);
-		skin.label.fontSize = (int)Convert.ToInt16(15*KoeffH);
+		skin.box.fontSize = Convert.ToInt16(15*KoeffH);
+		skin.label.fontSize = Convert.ToInt16(15*KoeffH);
 		
 		if (ChoosenLevel <= 9)
 		{
 			Color Temp1= skin.button.normal.textColor;
 			int TempSize = skin.button.fontSize;
-			skin.button.fontSize =(int)Convert.ToInt16(16*KoeffH);
+			skin.button.fontSize =Convert.ToInt16(16*KoeffH);
 			skin.button.normal.textColor = new Color(1,0.7f,0,1);
 			
 			if(GUI.Button(new Rect(529*KoeffW*KoeffWH3,590*KoeffH,240*KoeffW*KoeffWH2*KoeffWH3,40*KoeffH),"LET's GO !!!"))

@@ -6,12 +6,12 @@ public class HUD_GUI_size : MonoBehaviour {
 	void Start () {
 		//ะผะฐัั‚ั‚ะฐะฑะธั€ะพะฒะฐะฝะธะต ะธะฝั‚ะตั€ั„ะตะนัะฐ, ะดะตั„ะพะปั‚ะฝั‹ะน - 1024 ัˆะธั€ะธะฝะฐ 768 ะฒั‹ัะพั‚ะฐ 
 		float XMasht, YMasht;
-		XMasht = (float)(Screen.width)/1024.0f;
-		Sootnoshenie =((float)Screen.width*1.0f) / ((float)Screen.height*1.0f);
+		XMasht = Screen.width/1024.0f;
+		Sootnoshenie =(Screen.width*1.0f) / (Screen.height*1.0f);
 		float CorX = Sootnoshenie / (1024.0f / 768.0f);
 		if (Sootnoshenie > (1.34))
 			XMasht = XMasht/CorX;
-		YMasht = (float)(Screen.height)/768.0f;
+		YMasht = Screen.height/768.0f;
 	
 		this.transform.localScale = new Vector3 (this.transform.localScale.x*XMasht, this.transform.localScale.y*YMasht, 1.0f);
 	}

@@ -58,12 +58,12 @@ public class Z_Krabplin_script : MonoBehaviour
 		
 		if(dist > distance_search && var_Animation)
 		{
-			(gameObject.GetComponent<Animation>() as Animation).enabled = false;
+			gameObject.GetComponent<Animation>().enabled = false;
 		}
 		
 		if(dist <= distance_search)
 		{
-			if(var_Animation){(gameObject.GetComponent<Animation>() as Animation).enabled = true;}
+			if(var_Animation){gameObject.GetComponent<Animation>().enabled = true;}
 			
 			if(Camera.mainCamera.GetComponent<MainGameScript> ().GameState == "play")
 			{
