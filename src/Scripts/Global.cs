@@ -16,7 +16,7 @@ public class Global  {
     public static string name;
    public static  int level;
     public static int LevelComplited;
-   public static int NoL = 25;
+   public static int NoL = NumberOfLevels;
    public static bool Zastavka = true;
    public static int[] MasLevels = new int[NoL];
 }

@@ -35,16 +35,16 @@ public class Lift_Script : MonoBehaviour {
                 case Mode.Up:
                     col.rigidbody.AddForce(Vector3.up * Power, ForceMode.Impulse);
 
-                    float GG = GameObject.Find("WhiluZ").GetComponent<GG_rotation>().velocityX;
-                    if (GG > 0) col.rigidbody.AddForce(Vector3.right * 0.05f, ForceMode.Impulse);
-                    if (GG < 0) col.rigidbody.AddForce(Vector3.right * -0.05f, ForceMode.Impulse);
+                    float velocityX = GameObject.Find("WhiluZ").GetComponent<GG_rotation>().velocityX;
+                    if (velocityX > 0) col.rigidbody.AddForce(Vector3.right * 0.05f, ForceMode.Impulse);
+                    if (velocityX < 0) col.rigidbody.AddForce(Vector3.right * -0.05f, ForceMode.Impulse);
                     break;
                 case Mode.Down:
                     col.rigidbody.AddForce(Vector3.down * Power, ForceMode.Impulse);
 
-                    GG = GameObject.Find("WhiluZ").GetComponent<GG_rotation>().velocityX;
-                    if (GG > 0) col.rigidbody.AddForce(Vector3.right * -0.05f, ForceMode.Impulse);
-                    if (GG < 0) col.rigidbody.AddForce(Vector3.right * 0.05f, ForceMode.Impulse);
+                    velocityX = GameObject.Find("WhiluZ").GetComponent<GG_rotation>().velocityX;
+                    if (velocityX > 0) col.rigidbody.AddForce(Vector3.right * -0.05f, ForceMode.Impulse);
+                    if (velocityX < 0) col.rigidbody.AddForce(Vector3.right * 0.05f, ForceMode.Impulse);
 
 
                     break;

@@ -41,9 +41,9 @@ public class MainMenuScript : MonoBehaviour {
 	float KoeffH;
 	float KoeffW;
 	private string TempString;
-	private bool TMP3resolution;
-	private bool TMP3start;
-	private string TMP3Name = string.Empty;
+	private bool ResolutionTooSmall;
+	private bool NameUsed;
+	private string UsedName = string.Empty;
 	private string state = "1";
 
 	/////////////////////////////////////////
@@ -534,9 +534,9 @@ public class MainMenuScript : MonoBehaviour {
 		skin.horizontalSlider.fontSize = Convert.ToInt16(15*KoeffH);
 		skin.toggle.fontSize =  Convert.ToInt16(15*KoeffH);	
 		
-		TMP3resolution = false;
-		TMP3start = false;
-		TMP3Name = string.Empty;
+		ResolutionTooSmall = false;
+		NameUsed = false;
+		UsedName = string.Empty;
 		
 	}
 
@@ -883,7 +883,7 @@ public class MainMenuScript : MonoBehaviour {
 			if (MenuActive == "_NewGame")	// When NewGame Widow is returned
 			{
 				MenuSelected = "_NewGame";
-				TMP3resolution = false;
+				ResolutionTooSmall = false;
 				
 				skin.label.alignment = TextAnchor.UpperCenter;
 				skin.label.normal.textColor = new Color(0,1,0,1);
@@ -911,8 +911,8 @@ public class MainMenuScript : MonoBehaviour {
 					if (mainPlayer.CreateProfile (mainPlayer.name) == false)
 					{
 						GameObject.Find("_Sound").GetComponent<AudioSource>().Play();
-						TMP3start = true;
-						TMP3Name = mainPlayer.name;
+						NameUsed = true;
+						UsedName = mainPlayer.name;
 					}
 					
 					else
@@ -925,7 +925,7 @@ public class MainMenuScript : MonoBehaviour {
 					
 				}
 				
-				if (TMP3start == true & TMP3Name  == mainPlayer.name)
+				if (NameUsed == true & UsedName  == mainPlayer.name)
 				{
 					skin.label.alignment = TextAnchor.UpperCenter;
 					skin.label.normal.textColor = new Color(1,0,0,1);
@@ -939,7 +939,7 @@ public class MainMenuScript : MonoBehaviour {
 			if (MenuActive == "_Continue") // Отображение меню для выбора профилей
 			{
 				MenuSelected = "_Continue";
-				TMP3resolution = false;
+				ResolutionTooSmall = false;
 				// шаблон меню для выбора профилей
 				GUI.Box(new Rect(530*KoeffW*KoeffWH2/KoeffWH3,142*KoeffH,240*KoeffW*KoeffWH3*KoeffWH2,45*KoeffH),"PROFILES");
 				GUI.Box(new Rect(485*KoeffW*KoeffWH2/KoeffWH3,220*KoeffH,320*KoeffW*KoeffWH3*KoeffWH2,270*KoeffH),string.Empty);
@@ -1031,7 +1031,7 @@ public class MainMenuScript : MonoBehaviour {
 					{
 						DefaultResolution -=1;
 					}
-					TMP3resolution = false;
+					ResolutionTooSmall = false;
 				}
 				
 				if(GUI.Button(new Rect(858*KoeffW*KoeffWH2*KoeffWH3,155*KoeffH,40*KoeffW*KoeffWH2*KoeffWH3,30*KoeffH),">>"))
@@ -1041,7 +1041,7 @@ public class MainMenuScript : MonoBehaviour {
 					{
 						DefaultResolution +=1;
 					}
-					TMP3resolution = false;
+					ResolutionTooSmall = false;
 				}	
 				
 				string TMPStr = Convert.ToString(ResolutionMatrix[DefaultResolution,0])+" - "+Convert.ToString(ResolutionMatrix[DefaultResolution,1]);
@@ -1244,7 +1244,7 @@ Stereo3D = GUI.Toggle(new Rect(625*KoeffW*KoeffWH2*KoeffWH3,480*KoeffH,250*Koeff
 					
 				}
 				
-				if (TMP3resolution == true)
+				if (ResolutionTooSmall == true)
 				{
 					skin.label.alignment = TextAnchor.UpperCenter;
 					skin.label.normal.textColor = new Color(1,0,0,1);
@@ -1258,7 +1258,7 @@ Stereo3D = GUI.Toggle(new Rect(625*KoeffW*KoeffWH2*KoeffWH3,480*KoeffH,250*Koeff
 			if (MenuActive == "_Scores")
 			{
 				MenuSelected = "_Scores";
-				TMP3resolution = false;
+				ResolutionTooSmall = false;
 				
 				GUI.Button(new Rect(530*KoeffW*KoeffWH2/KoeffWH3,142*KoeffH,240*KoeffW*KoeffWH2*KoeffWH3,40*KoeffH),"SCORES TABLE");
 				
@@ -1273,7 +1273,7 @@ Stereo3D = GUI.Toggle(new Rect(625*KoeffW*KoeffWH2*KoeffWH3,480*KoeffH,250*Koeff
 			if (MenuActive == "_Credits")
 			{
 				MenuSelected = "_Credits";
-				TMP3resolution = false;
+				ResolutionTooSmall = false;
 
 				skin.label.alignment = TextAnchor.MiddleCenter;
 				Color temp2 = skin.box.normal.textColor;
@@ -1304,7 +1304,7 @@ Stereo3D = GUI.Toggle(new Rect(625*KoeffW*KoeffWH2*KoeffWH3,480*KoeffH,250*Koeff
 			if (MenuActive == "_Exit")
 			{
 				MenuSelected = "_Exit";
-				TMP3resolution = false;
+				ResolutionTooSmall = false;
 				
 				
 				switch (Language)

@@ -26,10 +26,10 @@ public class Mine_Script : MonoBehaviour
 					GameObject WhiluZ = GameObject.Find ("WhiluZ");
 					float speed = WhiluZ.GetComponent<GG_rotation>().MaxSpeedVelocity;
 					float power = 15f;
-					float y = Mathf.Min(speed, Mathf.Max(-speed, relativePos.x * power)),
-						  x = Mathf.Min(speed, Mathf.Max(-speed, relativePos.y * power)),
+					float x = Mathf.Min(speed, Mathf.Max(-speed, relativePos.x * power)),
+						  y = Mathf.Min(speed, Mathf.Max(-speed, relativePos.y * power)),
 						  z = Mathf.Min(speed, Mathf.Max(-speed, relativePos.z * power));
-					relativePos = new Vector3 (y,x,z);
+					relativePos = new Vector3 (x,y,z);
 					
 					WhiluZ.rigidbody.AddForce(relativePos * PowerOfKick, ForceMode.Impulse);
 					
