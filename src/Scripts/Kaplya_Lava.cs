@@ -16,7 +16,7 @@ public class Kaplya_Lava : MonoBehaviour {
         Timer += Time.deltaTime;
         if(Timer >=TimerDo)
         {
-            Instantiate(EffectPrefabFly, transform.position, Quaternion.identity); // генераци¤ файрболов
+            Instantiate(EffectPrefabFly, transform.position, Quaternion.identity); // генерация файрболов
             Timer = 0;
         }
 	}

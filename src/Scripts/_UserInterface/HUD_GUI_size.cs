@@ -4,7 +4,7 @@ public class HUD_GUI_size : MonoBehaviour {
 	private float Sootnoshenie;
 	// Use this for initialization
 	void Start () {
-		//ะผะฐัั‚ั‚ะฐะฑะธั€ะพะฒะฐะฝะธะต ะธะฝั‚ะตั€ั„ะตะนัะฐ, ะดะตั„ะพะปั‚ะฝั‹ะน - 1024 ัˆะธั€ะธะฝะฐ 768 ะฒั‹ัะพั‚ะฐ 
+		//масштабирование интерфейса, дефолтный - 1024 ширина 768 высота 
 		float XMasht, YMasht;
 		XMasht = Screen.width/1024.0f;
 		Sootnoshenie =(Screen.width*1.0f) / (Screen.height*1.0f);
