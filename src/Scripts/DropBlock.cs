@@ -68,9 +68,7 @@ public class DropBlock : MonoBehaviour {
         }
 		if(col.transform.parent && (col.transform.parent.name=="_Map" || col.transform.parent.name=="_Map_no_magnet"))
 		{
-			Vector3 tmp;
-			tmp = col.transform.position;
-			if(tmp.y < this.transform.position.y-0.5f && DoIt==1)
+			if(col.transform.position.y < this.transform.position.y-0.5f && DoIt==1)
 			{
 				DoIt = 2;
 				Fall = false;

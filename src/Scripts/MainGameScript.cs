@@ -801,9 +801,8 @@ public class MainGameScript : MonoBehaviour {
 			
 			Color prevBack=GUI.backgroundColor;
 			GUI.backgroundColor=ColHUD;
-			GameObject p=GOp;
-			float time=p.GetComponent<GG_rotation>().MapTimer;
-			int score=p.GetComponent<GG_rotation>().Score;
+			float time=GOp.GetComponent<GG_rotation>().MapTimer;
+			int score=GOp.GetComponent<GG_rotation>().Score;
 			
 			skinGame.label.fontSize=System.Convert.ToInt16(15.0f*Mathf.Sqrt(KoeffH));
 			
@@ -866,8 +865,7 @@ public class MainGameScript : MonoBehaviour {
 			if (Verification==true)
 			{
 				mas[aNumber,0]=Global.name;
-			ParseInt=MapTimeLimit;
-			mas[aNumber,1]=System.Convert.ToString(ParseInt);
+			mas[aNumber,1]=System.Convert.ToString(MapTimeLimit);
 			fi.Delete();
 			
 			FileStream recordss=new FileStream("records.txt",FileMode.Create,FileAccess.Write);
@@ -887,15 +885,13 @@ public class MainGameScript : MonoBehaviour {
 	
 	public void WriteProfile()
 	{
-		string tut=Global.name;
 		DirectoryInfo dirInfo = new DirectoryInfo("Profiles");
-		string FileName=dirInfo+"/"+tut+".prf";
+		string FileName=dirInfo+"/"+Global.name+".prf";
 		
 		FileInfo fi = new FileInfo(FileName);
 		if (fi.Exists)
 		{
 			FileStream profile=new FileStream(FileName,FileMode.Open, FileAccess.ReadWrite);
-			int temp;
 			int NoGames=profile.ReadByte();
 			for (int i=0; i<NoGames; i++)
 			{
@@ -912,10 +908,9 @@ public class MainGameScript : MonoBehaviour {
 				}
 				else
 				{
-					temp=MapTimeLimit;
-					Global.MasLevels[Global.level]=temp;
-					profile.WriteByte(System.Convert.ToByte(temp/256));
-					profile.WriteByte(System.Convert.ToByte(temp%256));
+					Global.MasLevels[Global.level]=MapTimeLimit;
+					profile.WriteByte(System.Convert.ToByte(MapTimeLimit/256));
+					profile.WriteByte(System.Convert.ToByte(MapTimeLimit%256));
 				}
 			}
 			profile.Close();
@@ -924,10 +919,9 @@ public class MainGameScript : MonoBehaviour {
 	public void ScoreTableRecord()
 	{
 		int NoLines=10;
-		int ParseInt, Temp;
+		int Temp;
 		string[,] NamesTable=new string[2,NoLines];
 		bool changes=false;
-		string ps_value;
 		
 		FileInfo fi = new FileInfo("scores.txt");
 		
@@ -938,22 +932,19 @@ public class MainGameScript : MonoBehaviour {
 			{
 				for (int i=0; i<NoLines;++i)
 				{
-				ps_value=srd.ReadLine();//name
-				NamesTable[0,i]=ps_value;
-				ps_value=srd.ReadLine();//score
-				NamesTable[1,i]=ps_value;
+				NamesTable[0,i]=srd.ReadLine();//name
+				NamesTable[1,i]=srd.ReadLine();//score
 				}
 			}
 			srd.Dispose();
 			srd.Close();
 		}//endexistence
 		
-		ParseInt=TotalScore;
 		int num=NoLines-1;
 		for (int i=NoLines-1; i>=0; --i)
 		{
 			Temp=System.Convert.ToInt32(NamesTable[1,i]);
-			if (Temp<ParseInt)
+			if (Temp<TotalScore)
 			{
 				num=i; changes=true;
 			}

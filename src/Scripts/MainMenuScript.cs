@@ -432,8 +432,7 @@ public class MainMenuScript : MonoBehaviour {
 			DirectoryInfo t = new DirectoryInfo("Profiles");
 			foreach (FileInfo p in t.GetFiles())
 			{
-				string temp1 = Path.GetFileNameWithoutExtension(p.Name);
-				ProfileList.Add(temp1);
+				ProfileList.Add(Path.GetFileNameWithoutExtension(p.Name));
 			}
 		}
 		else

@@ -50,7 +50,6 @@ public class ProfilesList : MonoBehaviour {
 	
 	public void LevelBestTimeCreate ()
 	{
-		string textt;
 		FileInfo file = new FileInfo("records.txt");
 		if(!file.Exists)
 		{
@@ -59,14 +58,10 @@ public class ProfilesList : MonoBehaviour {
 			
 			for(int i=0;i<=NumberOfLevels/2;i++)
 			{
-				textt="PlayerOne";
-				sw.WriteLine(textt);
-				textt="999";
-				sw.WriteLine(textt);
-				textt="PlayerTwo";
-				sw.WriteLine(textt);
-				textt="999";
-				sw.WriteLine(textt);
+				sw.WriteLine("PlayerOne");
+				sw.WriteLine("999");
+				sw.WriteLine("PlayerTwo");
+				sw.WriteLine("999");
 				
 			}
 			
