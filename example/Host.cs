@@ -62,10 +62,16 @@ public class Host
 		return !Quit;
 	}
 
+	// numbers read the same in every locale
+	static bool Number(string text, out float value)
+	{
+		return float.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value);
+	}
+
 	int Seconds(string text)
 	{
 		float s;
-		if (float.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out s) && s >= 0) return (int)Math.Round(s / Engine.FixedStep);
+		if (Number(text, out s) && s >= 0) return (int)Math.Round(s / Engine.FixedStep);
 		output.WriteLine("wait takes seconds, as in: wait 1.5");
 		return 0;
 	}
@@ -92,8 +98,7 @@ public class Host
 	bool Mouse(string[] words)
 	{
 		float x, y;
-		if (words.Length < 3 || !float.TryParse(words[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out x)
-			|| !float.TryParse(words[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out y))
+		if (words.Length < 3 || !Number(words[1], out x) || !Number(words[2], out y))
 		{
 			output.WriteLine("mouse and click take X Y in pixels from the top-left");
 			return false;
